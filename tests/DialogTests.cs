@@ -87,10 +87,15 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Goes back to the previous current directory.
+		/// Disposes the forms left open and goes back to the previous current directory.
 		/// </summary>
 		public void Dispose()
 		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+			{
+				form.Dispose();
+			}
+
 			Directory.SetCurrentDirectory(this.previous);
 			Directory.Delete(this.Folder, true);
 		}
@@ -157,7 +162,6 @@ namespace Tests
 				list.Columns.Cast<ColumnHeader>().Select(column => column.Text));
 			Assert.Equal(new[] { "TUBE-100", "STEEL", "1.5", "120", "40", "Main frame" },
 				list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(6).Select(sub => sub.Text));
-			dialog.Dispose();
 		}
 
 		[Fact]
@@ -166,7 +170,6 @@ namespace Tests
 			AVONDataSelectionDialog dialog = Shown("Tube\\Frames");
 			Assert.Equal("localhost\\Tube\\Frames", Get<TreeView>(dialog, "folderList").SelectedNode.FullPath);
 			Assert.Equal(new[] { "TUBE-100", "TUBE-200" }, Listed(dialog));
-			dialog.Dispose();
 		}
 
 		[Fact]
@@ -178,7 +181,6 @@ namespace Tests
 			Get<CheckBox>(dialog, "chk_OnlySY4").Checked = false;
 			Get<ComboBox>(dialog, "dataType").SelectedIndex = 0;
 			Assert.Empty(Listed(dialog));
-			dialog.Dispose();
 		}
 
 		[Fact]
@@ -188,7 +190,6 @@ namespace Tests
 			Get<TextBox>(dialog, "partNumber").Text = "ube";
 			Get<Button>(dialog, "search").PerformClick();
 			Assert.Equal(new[] { "TUBE-100", "TUBE-200", "Tube-300" }, Listed(dialog));
-			dialog.Dispose();
 		}
 
 		[Fact]
@@ -202,7 +203,6 @@ namespace Tests
 			Assert.True(list.LargeImageList.Images.ContainsKey(list.Items[0].ImageKey));
 			Get<Button>(dialog, "ListButton").PerformClick();
 			Assert.Equal(View.Details, list.View);
-			dialog.Dispose();
 		}
 
 		[Fact]
@@ -217,7 +217,6 @@ namespace Tests
 			thickness.PerformClick();
 			Assert.True(thickness.Checked);
 			Assert.NotEqual(0, column.Width);
-			dialog.Dispose();
 		}
 
 		[Fact]
@@ -237,7 +236,6 @@ namespace Tests
 			Assert.Null(view3D.Image);
 			Assert.True(Get<Button>(dialog, "igaImageBtn").Visible);
 			Assert.False(Get<Button>(dialog, "bmdImageBtn").Visible);
-			dialog.Dispose();
 		}
 	}
 }
