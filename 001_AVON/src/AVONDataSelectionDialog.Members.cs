@@ -346,7 +346,8 @@ public partial class AVONDataSelectionDialog
 		}
 		else
 		{
-			this.config.AppendChild(this.config.CreateElement("RestoreAVONDataSelectionDlgValue"));
+			this.config.LoadXml("<RestoreAVONDataSelectionDlgValue><InputNo>0</InputNo><DataType>0</DataType>"
+				+ "</RestoreAVONDataSelectionDlgValue>");
 		}
 
 		XmlElement root = this.config.DocumentElement;
@@ -682,6 +683,8 @@ public partial class AVONDataSelectionDialog
 		catch (Exception ex)
 		{
 			MessageBox.Show(this, ex.Message, this.Text);
+			// Unselected, so that selecting the server again tries again.
+			this.folderList.SelectedNode = null;
 		}
 	}
 
