@@ -844,14 +844,18 @@ public partial class AVONDataSelectionDialog
 		}
 
 		DataTable parts = this.FindParts("p.part_name = @p0", this.partNumber.Text);
-		if (parts != null && parts.Rows.Count == 0)
+		if (parts == null)
+		{
+			return;
+		}
+
+		if (parts.Rows.Count == 0)
 		{
 			MessageBox.Show(this, "Part " + this.partNumber.Text + " was not found.", this.Text);
+			return;
 		}
-		else if (parts != null)
-		{
-			this.AddToSelection(parts.Rows[0]);
-		}
+
+		this.AddToSelection(parts.Rows[0]);
 	}
 
 	/// <summary>
