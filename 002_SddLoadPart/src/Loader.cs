@@ -146,8 +146,10 @@ namespace SddLoadPart
 					{
 						XmlNode server = node.SelectSingleNode("Server");
 						// Case-insensitive match; a different server also clears the stored
-						// folder, since it belonged to the old server.
-						if (string.Compare(this.sddServer, server.InnerText, true) != 0)
+						// folder, since it belonged to the old server. With no server given the
+						// stored one stays.
+						if (this.sddServer != null && this.sddServer != string.Empty
+							&& string.Compare(this.sddServer, server.InnerText, true) != 0)
 						{
 							server.InnerText = this.sddServer;
 							node.SelectSingleNode("Folder").InnerText = string.Empty;
@@ -155,7 +157,7 @@ namespace SddLoadPart
 						else
 						{
 							// A matching server means it is already registered, so UpdateSddServer
-							// does not add it again.
+							// does not add it again; with no server given it adds none.
 							this.newServer = false;
 						}
 					}
@@ -258,27 +260,29 @@ namespace SddLoadPart
 			// With no parts the result log is not written at all.
 			if (this.parts.Count != 0)
 			{
-				StreamWriter sw = new StreamWriter(this.downloadResult);
-				foreach (PartInfo partInfo in this.parts)
+				using (StreamWriter sw = new StreamWriter(this.downloadResult))
 				{
-					dlg.GetPartFilesForAPDOM(partInfo.server, partInfo.name, "IGA", this.workingFolder);
-					// The file is expected as the part name plus ".iga", e.g. part "A12" gives
-					// "A12.iga" in the working folder.
-					string fileName = partInfo.name + ".iga";
-					string partPath = System.IO.Path.Combine(this.workingFolder, fileName);
-					if (File.Exists(partPath))
+					foreach (PartInfo partInfo in this.parts)
 					{
-						sw.WriteLine(partPath);
+						dlg.GetPartFilesForAPDOM(partInfo.server, partInfo.name, "IGA", this.workingFolder);
+						// The file is expected as the part name plus ".iga", e.g. part "A12" gives
+						// "A12.iga" in the working folder.
+						string fileName = partInfo.name + ".iga";
+						string partPath = System.IO.Path.Combine(this.workingFolder, fileName);
+						if (File.Exists(partPath))
+						{
+							sw.WriteLine(partPath);
+						}
+						else
+						{
+							// "0" keeps one line per part, in list order, so a missing file still
+							// holds its place.
+							sw.WriteLine("0");
+						}
 					}
-					else
-					{
-						// "0" keeps one line per part, in list order, so a missing file still
-						// holds its place.
-						sw.WriteLine("0");
-					}
-				}
 
-				sw.Close();
+					sw.Close();
+				}
 			}
 		}
 
