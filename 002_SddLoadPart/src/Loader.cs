@@ -222,8 +222,8 @@ namespace SddLoadPart
 			// Get the selected parts if the dialog needs to be shown and was confirmed.
 			if (this.showDialog && dlg.ShowDialog() == DialogResult.OK)
 			{
-				int categoryCount = dlg.GetCountOfSelectedParts();
-				for (int i = 0; i < categoryCount; i++)
+				int partCount = dlg.GetCountOfSelectedParts();
+				for (int i = 0; i < partCount; i++)
 				{
 					string selectedType = string.Empty;
 					string partName = string.Empty;
