@@ -71,8 +71,8 @@ namespace SddLoadPart
 			// The server file, batch list and result log all live in this folder, so everything in
 			// it is read before ResetWorkingFolder deletes it.
 			this.workingFolder = Path.Combine(tempPath, "SddLoadTemp\\");
-			this.batchLoadParts = System.IO.Path.Combine(this.workingFolder, "BatchLoadParts.log");
-			this.downloadResult = System.IO.Path.Combine(this.workingFolder, "LoadSddPart.log");
+			this.batchLoadParts = Path.Combine(this.workingFolder, "BatchLoadParts.log");
+			this.downloadResult = Path.Combine(this.workingFolder, "LoadSddPart.log");
 			if (Directory.Exists(this.workingFolder))
 			{
 				string serverPath = Path.Combine(this.workingFolder, "SddjServer.txt");
@@ -268,7 +268,7 @@ namespace SddLoadPart
 						// The file is expected as the part name plus ".iga", e.g. part "A12" gives
 						// "A12.iga" in the working folder.
 						string fileName = partInfo.name + ".iga";
-						string partPath = System.IO.Path.Combine(this.workingFolder, fileName);
+						string partPath = Path.Combine(this.workingFolder, fileName);
 						if (File.Exists(partPath))
 						{
 							sw.WriteLine(partPath);
