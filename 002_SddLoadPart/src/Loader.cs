@@ -236,9 +236,6 @@ namespace SddLoadPart
 					string manufacturer = string.Empty;
 					string lastModified = string.Empty;
 					string applicationName = string.Empty;
-					// Passed by value, so the working folder goes in as input and is not read
-					// back.
-					string serverName = this.workingFolder;
 					int projectId = 0;
 					string locationServer = string.Empty;
 					string locationDatabase = string.Empty;
@@ -246,9 +243,10 @@ namespace SddLoadPart
 					string locationDatabaseType = string.Empty;
 					int securityOption = 0;
 
+					// The working folder goes in by value as serverName and is not read back.
 					dlg.GetSelectedPartInfo(i, ref selectedType, ref partName, ref cabNumber, ref revNumber,
 											ref revNumberDouble, ref description, ref designation, ref materialName, ref manufacturer,
-											ref lastModified, ref applicationName, serverName, ref projectId, ref locationServer, ref
+											ref lastModified, ref applicationName, this.workingFolder, ref projectId, ref locationServer, ref
 											locationDatabase, ref locationAddress, ref locationDatabaseType, ref securityOption);
 					PartInfo partInfo;
 					partInfo.name = partName;
