@@ -278,8 +278,6 @@ namespace SddLoadPart
 							sw.WriteLine("0");
 						}
 					}
-
-					sw.Close();
 				}
 			}
 		}
