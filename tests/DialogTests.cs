@@ -102,7 +102,7 @@ namespace Tests
 	}
 
 	/// <summary>
-	/// The dialog's jobs as a user does them.
+	/// The dialog's features as a user uses them.
 	/// </summary>
 	public class DialogTests : DialogTest
 	{

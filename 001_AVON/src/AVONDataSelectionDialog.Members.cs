@@ -12,7 +12,7 @@ using Npgsql;
 namespace AVON
 {
 /// <summary>
-/// The controls, jobs and calls of the Data Selection Dialog.
+/// The controls, event handlers and calls of the Data Selection Dialog.
 /// </summary>
 public partial class AVONDataSelectionDialog
 {
